@@ -20,8 +20,7 @@ namespace DataLink.Shared.Net
             using (var serializedData = new MemoryStream())
             {
                 new BinaryFormatter().Serialize(serializedData, instance);
-                var serializedBytes = serializedData.ToArray();
-                return serializedBytes;
+                return serializedData.ToArray();
             }
         }
 
@@ -32,8 +31,7 @@ namespace DataLink.Shared.Net
                 var formatter = new BinaryFormatter();
                 // The binder limits the stream to type T itself.
                 formatter.Binder = new ExpectedTypeBinder(typeof(T));
-                var deserializedObject = formatter.Deserialize(stream);
-                return (T)deserializedObject;
+                return (T)formatter.Deserialize(stream);
             }
         }
 

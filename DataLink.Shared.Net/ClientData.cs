@@ -7,6 +7,6 @@ namespace DataLink.Shared.Net
     public class ClientData
     {
         public string Context { get; set; }
-        public string Script { set; get; }
+        public string Script { get; set; }
     }
 }
