@@ -76,14 +76,12 @@ namespace KSP.Logging
 		public void Log(object message)
 		{
 			// Unfiltered calls are tagged and gated as Debug.
-			LogFilter filter = LogFilter.Debug;
-			Log(filter, message);
+			Log(LogFilter.Debug, message);
 		}
 
 		public void Log(object message, UnityEngine.Object context)
 		{
-			LogFilter filter = LogFilter.Debug;
-			Log(filter, message, context);
+			Log(LogFilter.Debug, message, context);
 		}
 
 		public void LogF(LogFilter filter, string format, params object[] args)
@@ -108,14 +106,12 @@ namespace KSP.Logging
 
 		public void LogF(string format, params object[] args)
 		{
-			LogFilter filter = LogFilter.Debug;
-			LogF(filter, format, args);
+			LogF(LogFilter.Debug, format, args);
 		}
 
 		public void LogF(UnityEngine.Object context, string format, params object[] args)
 		{
-			LogFilter filter = LogFilter.Debug;
-			LogF(filter, context, format, args);
+			LogF(LogFilter.Debug, context, format, args);
 		}
 
 		public void Warn(LogFilter filter, object message)
@@ -138,14 +134,12 @@ namespace KSP.Logging
 
 		public void Warn(object message)
 		{
-			LogFilter filter = LogFilter.Debug;
-			Warn(filter, message);
+			Warn(LogFilter.Debug, message);
 		}
 
 		public void Warn(object message, UnityEngine.Object context)
 		{
-			LogFilter filter = LogFilter.Debug;
-			Warn(filter, message, context);
+			Warn(LogFilter.Debug, message, context);
 		}
 
 		public void WarnF(LogFilter filter, string format, params object[] args)
@@ -168,14 +162,12 @@ namespace KSP.Logging
 
 		public void WarnF(string format, params object[] args)
 		{
-			LogFilter filter = LogFilter.Debug;
-			WarnF(filter, format, args);
+			WarnF(LogFilter.Debug, format, args);
 		}
 
 		public void WarnF(UnityEngine.Object context, string format, params object[] args)
 		{
-			LogFilter filter = LogFilter.Debug;
-			WarnF(filter, context, format, args);
+			WarnF(LogFilter.Debug, context, format, args);
 		}
 
 		public void Error(LogFilter filter, object message)
@@ -198,14 +190,12 @@ namespace KSP.Logging
 
 		public void Error(object message)
 		{
-			LogFilter filter = LogFilter.Debug;
-			Error(filter, message);
+			Error(LogFilter.Debug, message);
 		}
 
 		public void Error(object message, UnityEngine.Object context)
 		{
-			LogFilter filter = LogFilter.Debug;
-			Error(filter, message, context);
+			Error(LogFilter.Debug, message, context);
 		}
 
 		public void ErrorF(LogFilter filter, string format, params object[] args)
@@ -228,14 +218,12 @@ namespace KSP.Logging
 
 		public void ErrorF(string format, params object[] args)
 		{
-			LogFilter filter = LogFilter.Debug;
-			ErrorF(filter, format, args);
+			ErrorF(LogFilter.Debug, format, args);
 		}
 
 		public void ErrorF(UnityEngine.Object context, string format, params object[] args)
 		{
-			LogFilter filter = LogFilter.Debug;
-			ErrorF(filter, context, format, args);
+			ErrorF(LogFilter.Debug, context, format, args);
 		}
 
 		private string PrependTag(LogFilter filter, object message)
