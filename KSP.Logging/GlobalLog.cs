@@ -1,5 +1,4 @@
 using System;
-using UnityEngine;
 using System.Runtime.CompilerServices;
 
 namespace KSP.Logging
@@ -53,11 +52,7 @@ namespace KSP.Logging
 					// clear message rather than an InvalidCastException on the cast.
 					if (!typeof(ILogger).IsAssignableFrom(fallbackLoggerType))
 					{
-						throw new Exception(string.Format("Type mismatch. Fallback logger type '{0}' cannot be assigned to type '{1}'", new object[]
-						{
-							fallbackLoggerType.FullName,
-							typeof(ILogger).FullName
-						}));
+						throw new Exception(string.Format("Type mismatch. Fallback logger type '{0}' cannot be assigned to type '{1}'", fallbackLoggerType.FullName, typeof(ILogger).FullName));
 					}
 					// The type needs a public parameterless constructor, or Activator throws. The
 					// new instance starts with its own default filters, and nothing from the
@@ -66,7 +61,7 @@ namespace KSP.Logging
 					logger.IsLoggingEnabled = true;
 					// Goes through the new instance under the System filter, so this notice is
 					// dropped if a custom fallback type starts with System disabled.
-					logger.LogF(LogFilter.System, "Created new logger from fallback type {0}", new object[] { fallbackLoggerType });
+					logger.LogF(LogFilter.System, "Created new logger from fallback type {0}", fallbackLoggerType);
 				}
 				return logger;
 			}
@@ -76,10 +71,6 @@ namespace KSP.Logging
 			// starts disabled silences everything until it is enabled.
 			set
 			{
-				if (logger != null)
-				{
-					logger = null;
-				}
 				logger = value;
 			}
 		}
